@@ -769,7 +769,7 @@ public class bikeSelection : MonoBehaviour {
 					if(GameMode && knockoutRect.Contains(pos))
 				{
 					
-					timemodeBtnClicked = true ;
+					knockutBtnClicked = true ;
 						playBtnClicked = true ;
 						knockoutRect  = new Rect(knockoutX-(Screen.width*0.01f),Screen.height*0.19f,Screen.width*0.37f,Screen.width *0.37f *344/383);
 					
@@ -777,7 +777,7 @@ public class bikeSelection : MonoBehaviour {
 				
 				if(GameMode && timeModeRect.Contains(pos))
 				{
-					knockutBtnClicked = true ;
+					timemodeBtnClicked = true ;
 						playBtnClicked = true ;
 						
 						timeModeRect  = new Rect(timemodeX-(Screen.width*0.01f),Screen.height*0.19f,Screen.width*0.37f,Screen.width *0.37f *344/383);
