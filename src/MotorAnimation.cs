@@ -93,7 +93,7 @@ public class MotorAnimation : MonoBehaviour {
 					}
 					else if(this.transform.rigidbody.velocity.z >= 10)
 					{
-						player.rigidbody.velocity -= new Vector3(0f,0f,10);
+						this.transform.rigidbody.velocity -= new Vector3(0f,0f,10);
 					}
 				}	
 			}

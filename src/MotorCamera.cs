@@ -34,12 +34,13 @@ public class MotorCamera : MonoBehaviour {
 			
 			if(reverse)
 			{
-				backAngle = 0 ;
+				// Reverse turns the camera 180 so it looks from in front of the target.
+				backAngle = 180 ;
 			}
 			else
 			{
-				// A 180 offset puts the camera behind the target; reverse puts it in front.
-				backAngle = 180 ;
+				// No offset keeps the camera behind the target.
+				backAngle = 0 ;
 			}
 		
 			float ylookAngle = Mathf.SmoothDampAngle(this.transform.eulerAngles.y,target.eulerAngles.y+backAngle,ref yVelocity,smooth);
