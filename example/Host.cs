@@ -16,7 +16,7 @@ public class Host
 	readonly List<MonoBehaviour> scripts = new List<MonoBehaviour>();
 	readonly HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour>();
 	Vector2? finger;
-	bool fingerDown;
+	bool fingerDown, wasDown;
 	public bool quit;
 
 	public static void Main(string[] args)
@@ -76,12 +76,16 @@ public class Host
 	static Vector3 Vector(string[] a) { return new Vector3(float.Parse(a[^3]), float.Parse(a[^2]), float.Parse(a[^1])); }
 	static string Text(Vector3 v) { return string.Format("({0:0.###}, {1:0.###}, {2:0.###})", v.x, v.y, v.z); }
 
-	// A finger down at a GUI point for one frame; it comes up on the next frame, where OnGUI gets the click.
+	// A finger down at a GUI point for one frame, or for the count given after it; it comes up on the next
+	// frame, where OnGUI gets the click.
 	void Press(string[] a)
 	{
 		finger = new Vector2(float.Parse(a[1]), float.Parse(a[2]));
-		fingerDown = true;
-		Frame();
+		for (int i = a.Length > 3 ? int.Parse(a[3]) : 1; i > 0; i--)
+		{
+			fingerDown = true;
+			Frame();
+		}
 	}
 
 	void State()
@@ -101,7 +105,8 @@ public class Host
 		Time.deltaTime = Time.timeScale / 60f;
 		Input.touches = finger == null ? new Touch[0] : new[] { new Touch {
 			position = new Vector2(finger.Value.x, Screen.height - finger.Value.y),
-			phase = fingerDown ? TouchPhase.Began : TouchPhase.Ended } };
+			phase = !fingerDown ? TouchPhase.Ended : wasDown ? TouchPhase.Stationary : TouchPhase.Began } };
+		wasDown = fingerDown;
 		GUI.click = fingerDown ? null : finger;
 		GUI.drawn.Clear();
 		foreach (MonoBehaviour script in scripts)

@@ -307,8 +307,8 @@ public class MainMenuScript : MonoBehaviour {
 				{
 					helpBtn = new Rect(Screen.width * 0.0f ,Screen.height *0.46f,Screen.width*0.15f,Screen.width*0.15f*64.0f/194f);
 				}
-				// Runs on every frame the touch is held, not only on release.
-				if(addtextureRect.Contains(touchpoint))
+				// Only while the quit dialog shows the ad strip, and once per touch, when it begins.
+				if(addtextureRect.Contains(touchpoint) && showPauseAd && touch.phase == TouchPhase.Began)
 				{
 					Application.OpenURL("https://play.google.com/store/apps/details?id=com.examplegames.bikeracing");
 				}

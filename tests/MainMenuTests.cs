@@ -87,7 +87,12 @@ public class MainMenuTests
 	[Fact]
 	public void EscapeOpensTheQuitDialogWithAPulsingAdButton()
 	{
-		Host host = Play.Start("frames 1", "key Escape");
+		const string storePage = "open URL https://play.google.com/store/apps/details?id=com.examplegames.bikeracing";
+		Host host = Play.Start("frames 1", "hold 640 20 3", "frames 1");
+		Assert.DoesNotContain(storePage, Play.Out.ToString());
+
+		Play.Run(host, "key Escape", "hold 640 20 3");
+		Assert.Single(Play.Out.ToString().Split('\n'), line => line.Trim() == storePage);
 		Assert.NotNull(Play.Drawn("pauseaddtexture"));
 		Assert.NotNull(Play.Drawn("QuitMenuTexture"));
 		Assert.Equal(0, AudioListener.volume);

@@ -24,7 +24,7 @@ namespace UnityEngine
 	}
 
 	public enum KeyCode { Escape }
-	public enum TouchPhase { Began, Ended, Canceled }
+	public enum TouchPhase { Began, Stationary, Ended, Canceled }
 
 	/// <summary>Position in pixels, y up from the bottom of the screen.</summary>
 	public struct Touch
