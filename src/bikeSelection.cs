@@ -59,7 +59,7 @@ public class bikeSelection : MonoBehaviour {
 	bool gameModePreviousbool = false ;
 	
 	bool timemodeBtnClicked = false ;
-	bool knockutBtnClicked = false;
+	bool knockoutBtnClicked = false;
 	int levels = 0 ;
 	float endlessX ,knockoutX,timemodeX;
 	
@@ -227,7 +227,7 @@ public class bikeSelection : MonoBehaviour {
 		PlayerPrefs.SetString("bikerMesh",bikerMesh);
 		PlayerPrefs.SetString("bikeMesh",bikeMesh);
 		
-		if(knockutBtnClicked)
+		if(knockoutBtnClicked)
 		{
 		Application.LoadLevel("sceneNewEnv");
 		// Application.LoadLevel takes effect at the end of the frame. That is why the PlayerPrefs
@@ -263,7 +263,7 @@ public class bikeSelection : MonoBehaviour {
 		PlayerPrefs.SetString("bikerMesh",bikerMesh);
 		PlayerPrefs.SetString("bikeMesh",bikeMesh);
 		
-		if(knockutBtnClicked)
+		if(knockoutBtnClicked)
 		{
 		Application.LoadLevel("sceneNewEnv");
 		PlayerPrefs.SetInt("KnockOutLevel",1);
@@ -293,7 +293,7 @@ public class bikeSelection : MonoBehaviour {
 		PlayerPrefs.SetString("bikerMesh",bikerMesh);
 		PlayerPrefs.SetString("bikeMesh",bikeMesh);
 		
-		if(knockutBtnClicked)
+		if(knockoutBtnClicked)
 		{
 		Application.LoadLevel("sceneNewEnv");
 		PlayerPrefs.SetInt("KnockOutLevel",1);
@@ -323,7 +323,7 @@ public class bikeSelection : MonoBehaviour {
 		PlayerPrefs.SetString("bikerMesh",bikerMesh);
 		PlayerPrefs.SetString("bikeMesh",bikeMesh);
 		
-		if(knockutBtnClicked)
+		if(knockoutBtnClicked)
 		{
 		Application.LoadLevel("sceneNewEnv");
 		PlayerPrefs.SetInt("KnockOutLevel",1);
@@ -353,7 +353,7 @@ public class bikeSelection : MonoBehaviour {
 		PlayerPrefs.SetString("bikerMesh",bikerMesh);
 		PlayerPrefs.SetString("bikeMesh",bikeMesh);
 		
-		if(knockutBtnClicked)
+		if(knockoutBtnClicked)
 		{
 		Application.LoadLevel("sceneNewEnv");
 		PlayerPrefs.SetInt("KnockOutLevel",1);
@@ -383,7 +383,7 @@ public class bikeSelection : MonoBehaviour {
 		PlayerPrefs.SetString("bikerMesh",bikerMesh);
 		PlayerPrefs.SetString("bikeMesh",bikeMesh);
 		
-		if(knockutBtnClicked)
+		if(knockoutBtnClicked)
 		{
 		Application.LoadLevel("sceneNewEnv");
 		PlayerPrefs.SetInt("KnockOutLevel",1);
@@ -411,7 +411,7 @@ public class bikeSelection : MonoBehaviour {
 				string bikerMesh = ((bike3.transform.FindChild("biker-v3")).transform.renderer.material.mainTexture).name ;
 				
 	PlayerPrefs.SetString("bikerMesh",bikerMesh);
-	if(knockutBtnClicked)
+	if(knockoutBtnClicked)
 	{
 	Application.LoadLevel("heavyBikeEnvoirment");
 	PlayerPrefs.SetInt("KnockOutLevel",1);
@@ -435,7 +435,7 @@ public class bikeSelection : MonoBehaviour {
 				string bikerMesh = ((bike4.transform.FindChild("biker-v3")).transform.renderer.material.mainTexture).name ;
 				
 	PlayerPrefs.SetString("bikerMesh",bikerMesh);
-	if(knockutBtnClicked)
+	if(knockoutBtnClicked)
 	{
 	Application.LoadLevel("heavyBikeEnvoirment");
 	PlayerPrefs.SetInt("KnockOutLevel",1);
@@ -460,7 +460,7 @@ public class bikeSelection : MonoBehaviour {
 				string bikerMesh = ((bike9.transform.FindChild("biker-v3")).transform.renderer.material.mainTexture).name ;
 				
 	PlayerPrefs.SetString("bikerMesh",bikerMesh);
-	if(knockutBtnClicked)
+	if(knockoutBtnClicked)
 	{
 	Application.LoadLevel("heavyBikeEnvoirment");
 	PlayerPrefs.SetInt("KnockOutLevel",1);
@@ -485,7 +485,7 @@ public class bikeSelection : MonoBehaviour {
 				string bikerMesh = ((bike10.transform.FindChild("biker-v3")).transform.renderer.material.mainTexture).name ;
 				
 	PlayerPrefs.SetString("bikerMesh",bikerMesh);
-	if(knockutBtnClicked)
+	if(knockoutBtnClicked)
 	{
 	Application.LoadLevel("heavyBikeEnvoirment");
 	PlayerPrefs.SetInt("KnockOutLevel",1);
@@ -769,7 +769,7 @@ public class bikeSelection : MonoBehaviour {
 					if(GameMode && knockoutRect.Contains(pos))
 				{
 					
-					knockutBtnClicked = true ;
+					knockoutBtnClicked = true ;
 						playBtnClicked = true ;
 						knockoutRect  = new Rect(knockoutX-(Screen.width*0.01f),Screen.height*0.19f,Screen.width*0.37f,Screen.width *0.37f *344/383);
 					
