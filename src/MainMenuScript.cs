@@ -46,7 +46,7 @@ public class MainMenuScript : MonoBehaviour {
 	private Rect YesRec;
 	private Rect NoRec;
 	private Rect helpBtn;
-	private Rect levelSelecBtn;
+	private Rect levelSelectBtn;
 	private Rect level1 ;
 	private Rect level2;
 	private Rect level3;
@@ -164,7 +164,7 @@ public class MainMenuScript : MonoBehaviour {
 		level1 = new Rect(Screen.width * 0.25f,Screen.height *0.49f,Screen.width*0.1f,Screen.width*0.1f);
 		level2 =new Rect(Screen.width * 0.45f,Screen.height *0.49f,Screen.width*0.1f,Screen.width*0.1f);
 		level3 = new Rect(Screen.width * 0.65f,Screen.height *0.49f,Screen.width*0.1f,Screen.width*0.1f);
-		levelSelecBtn = new Rect(Screen.width * 0.07f,Screen.height *0.2f,Screen.width*0.22f,Screen.width*0.22f*90.0f/300f);
+		levelSelectBtn = new Rect(Screen.width * 0.07f,Screen.height *0.2f,Screen.width*0.22f,Screen.width*0.22f*90.0f/300f);
 	}
 	
 	
