@@ -188,7 +188,7 @@ public class MainMenuScript : MonoBehaviour {
 			// Every half second of real time the ad button swaps size.
 			adder += deltaTime;
 			if(adder>0.5f)
-			{base.Invoke("reset1",0);adder=0;}
+			{Invoke("reset1",0);adder=0;}
 					
 			
 			// Mutes while the dialog is open, but only if the player has sound on; the saved
